@@ -23,11 +23,7 @@ namespace GenerativeDesign.Dynamo.Visualization.ViewModels
         /// </summary>
         public double Width => this.nodeViewModel.NodeLogic.Width + borderThickness * 2;
         public double Height => this.nodeViewModel.NodeLogic.Height + borderThickness * 2;
-        /// <summary>
-        /// Integer division: 10 / 2 is 5, so the frame starts 5 above the node while it is 20
-        /// taller.
-        /// </summary>
-        public double Top => this.nodeViewModel.Top - borderThickness / 2;
+        public double Top => this.nodeViewModel.Top - borderThickness;
         public double Left => this.nodeViewModel.Left - borderThickness;
 
         public NodeStatus Status

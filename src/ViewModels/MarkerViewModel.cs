@@ -9,7 +9,6 @@ using System.Windows.Controls;
 using GenerativeDesign.Dynamo.Interfaces.Dispatcher;
 using CoreNodeModels;
 using static Dynamo.Models.DynamoModel;
-using Dynamo.Utilities;
 using Dynamo.Core;
 using System.Linq;
 using System.ComponentModel;
