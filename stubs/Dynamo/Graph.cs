@@ -1,5 +1,4 @@
-// Stands in for Dynamo, the host program: nodes, ports and connectors, with only what the
-// project's code and its tests call.
+// Stands in for Dynamo, the host program: nodes, ports and connectors.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,5 +1,5 @@
-// Stands in for Dynamo, the host program: the model and the two commands the project sends it,
-// which really place the node and join the ports.
+// Stands in for Dynamo, the host program: the model and the two commands that the project sends
+// it, which really place the node and join the ports.
 using System;
 using System.Linq;
 using Dynamo.Graph.Connectors;
@@ -21,27 +21,19 @@ namespace Dynamo.Models
 
         public abstract class RecordableCommand
         {
-            internal abstract void Execute(DynamoModel model);
+            internal Action<DynamoModel> Execute;
         }
 
         public class CreateNodeCommand : RecordableCommand
         {
-            private readonly NodeModel node;
-            private readonly double x;
-            private readonly double y;
-
             public CreateNodeCommand(NodeModel node, double x, double y, bool defaultPosition, bool transformCoordinates)
             {
-                this.node = node;
-                this.x = x;
-                this.y = y;
-            }
-
-            internal override void Execute(DynamoModel model)
-            {
-                node.X = x;
-                node.Y = y;
-                model.CurrentWorkspace.Nodes.Add(node);
+                Execute = model =>
+                {
+                    node.X = x;
+                    node.Y = y;
+                    model.CurrentWorkspace.Nodes.Add(node);
+                };
             }
         }
 
@@ -53,31 +45,21 @@ namespace Dynamo.Models
         {
             public enum Mode { Begin, End }
 
-            private readonly Guid nodeId;
-            private readonly int portIndex;
-            private readonly PortType portType;
-            private readonly Mode mode;
-
             public MakeConnectionCommand(Guid nodeId, int portIndex, PortType portType, Mode mode)
             {
-                this.nodeId = nodeId;
-                this.portIndex = portIndex;
-                this.portType = portType;
-                this.mode = mode;
-            }
-
-            internal override void Execute(DynamoModel model)
-            {
-                NodeModel node = model.CurrentWorkspace.Nodes.Single(n => n.GUID == nodeId);
-                PortModel port = (portType == PortType.Input ? node.InPorts : node.OutPorts)[portIndex];
-                if (mode == Mode.Begin)
+                Execute = model =>
                 {
-                    model.heldPort = port;
-                    return;
-                }
-                if (portType == PortType.Input)
-                    port.Connectors.ToList().ForEach(c => c.Delete());
-                new ConnectorModel(model.heldPort, port);
+                    NodeModel node = model.CurrentWorkspace.Nodes.Single(n => n.GUID == nodeId);
+                    PortModel port = (portType == PortType.Input ? node.InPorts : node.OutPorts)[portIndex];
+                    if (mode == Mode.Begin)
+                    {
+                        model.heldPort = port;
+                        return;
+                    }
+                    if (portType == PortType.Input)
+                        port.Connectors.ToList().ForEach(c => c.Delete());
+                    new ConnectorModel(model.heldPort, port);
+                };
             }
         }
     }
