@@ -1,5 +1,7 @@
 // Stands in for Dynamo, the host program: the view models that the project's code reads.
+using System.Collections.ObjectModel;
 using System.Windows;
+using System.Windows.Data;
 using Dynamo.Core;
 using Dynamo.Graph.Connectors;
 using Dynamo.Graph.Nodes;
@@ -51,5 +53,16 @@ namespace Dynamo.ViewModels
         }
 
         public DynamoModel Model { get; }
+        public WorkspaceViewModel CurrentSpaceViewModel { get; set; }
+    }
+
+    /// <summary>
+    /// The workspace canvas draws WorkspaceElements, placing each item by its Left, Top and ZIndex.
+    /// </summary>
+    public class WorkspaceViewModel
+    {
+        public ObservableCollection<NodeViewModel> Nodes { get; } = new ObservableCollection<NodeViewModel>();
+        public ObservableCollection<ConnectorViewModel> Connectors { get; } = new ObservableCollection<ConnectorViewModel>();
+        public CompositeCollection WorkspaceElements { get; } = new CompositeCollection();
     }
 }
