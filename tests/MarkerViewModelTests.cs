@@ -71,7 +71,7 @@ namespace GenerativeDesign.Dynamo.Visualization.Tests
             string Name(NodeModel n) => n == a ? "A" : n == b ? "B" : "R";
             var joined = a.AllConnectors.Concat(b.AllConnectors).Concat(remember.AllConnectors).Distinct()
                 .Select(c => $"{Name(c.Start.Owner)}{c.Start.Index}-{Name(c.End.Owner)}{c.End.Index}");
-            Assert.Equal(new[] { "A0-R0", "R0-B0", "R0-B1" }, joined.OrderBy(j => j));
+            Assert.Equal(new[] { "A0-B1", "A0-R0", "R0-B0" }, joined.OrderBy(j => j));
 
             marker.PlaceRememberNode();
 

@@ -77,8 +77,8 @@ namespace GenerativeDesign.Dynamo.Visualization.ViewModels
                 case "ZIndex":
                     RaisePropertyChanged(nameof(ZIndex));
                     break;
-                // Width and Height are refreshed only on a Position change; a resize without one
-                // leaves the frame size stale.
+                case "Width":
+                case "Height":
                 case "Position":
                     this.RaisePropertyChanged(nameof(Width));
                     this.RaisePropertyChanged(nameof(Height));

@@ -78,8 +78,9 @@ namespace GenerativeDesign.Dynamo.Visualization.ViewModels
         /// </summary>
         internal void PlaceRememberNode()
         {
-            NodeModel startNode = viewModel.ConnectorModel.Start.Owner;
-            NodeModel endNode = viewModel.ConnectorModel.End.Owner;
+            ConnectorModel connectorModel = viewModel.ConnectorModel;
+            NodeModel startNode = connectorModel.Start.Owner;
+            NodeModel endNode = connectorModel.End.Owner;
             DynamoModel dynamoModel = dynamoViewModel.Model;
 
             dispatcher.Execute(() =>
@@ -93,7 +94,7 @@ namespace GenerativeDesign.Dynamo.Visualization.ViewModels
                 dynamoModel.ExecuteCommand(new CreateNodeCommand(newRememberNode, rememberNodeX, rememberNodeY, false, false));
 
                 //connect Remember node
-                WireNewNode(dynamoModel, startNode, endNode, newRememberNode);
+                WireNewNode(dynamoModel, startNode, endNode, newRememberNode, connectorModel);
             });
         }
 
@@ -102,19 +103,18 @@ namespace GenerativeDesign.Dynamo.Visualization.ViewModels
         /// so the order within each loop matters.
         /// </summary>
         private static void WireNewNode(DynamoModel dynamoModel, NodeModel startNode,
-                                        NodeModel endNode, NodeModel rememberNodeModel)
+                                        NodeModel endNode, NodeModel rememberNodeModel, ConnectorModel connectorModel)
         {
-            (List<int> startIndices, List<int> endIndices) = GetPortIndex(startNode, endNode);
+            (List<int> startIndices, List<int> endIndices) = GetPortIndex(startNode, connectorModel);
 
-            // One connection per distinct start port, all feeding input 0 of the Remember node.
+            // The connector's start port feeds input 0 of the Remember node.
             foreach (int startIndice in startIndices)
             {
                 //Add connector start to remember
                 dynamoModel.ExecuteCommand(new MakeConnectionCommand(startNode.GUID, startIndice, PortType.Output, MakeConnectionCommand.Mode.Begin));
                 dynamoModel.ExecuteCommand(new MakeConnectionCommand(rememberNodeModel.GUID, 0, PortType.Input, MakeConnectionCommand.Mode.End));
             }
-            // Remember output 0 fans out to every distinct input port the start node fed on the
-            // end node.
+            // Remember output 0 feeds the input port the connector fed on the end node.
             foreach (int endIndice in endIndices)
             {
                 //Add remember to connected port
@@ -123,11 +123,11 @@ namespace GenerativeDesign.Dynamo.Visualization.ViewModels
             }
         }
 
-        private static (List<int>, List<int>) GetPortIndex(NodeModel startNode, NodeModel endNode)
+        private static (List<int>, List<int>) GetPortIndex(NodeModel startNode, ConnectorModel connectorModel)
         {
-            // Matches every connector from startNode to endNode, not only the one this marker sits
-            // on; with no match both lists are empty and nothing is wired.
-            IEnumerable<ConnectorModel> connectorModels = startNode.AllConnectors.Where(c => c.End.Owner.GUID == endNode.GUID);
+            // Matches only the connector this marker sits on, other connectors between the two
+            // nodes keep their ports; once it is gone both lists are empty and nothing is wired.
+            IEnumerable<ConnectorModel> connectorModels = startNode.AllConnectors.Where(c => c == connectorModel);
             List<int> startIndexes = connectorModels.Select(c => c.Start.Index).Distinct().ToList();
             List<int> endIndexes = connectorModels.Select(c => c.End.Index).Distinct().ToList();
             return (startIndexes, endIndexes);
