@@ -1,4 +1,3 @@
-using System.Dynamic;
 using GenerativeDesign.Dynamo.GraphModel.Enums;
 
 namespace GenerativeDesign.Dynamo.Visualization

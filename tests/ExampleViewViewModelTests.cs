@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using Dynamo.Graph.Nodes;
 using Dynamo.ViewModels;
 using GenerativeDesign.Dynamo.GraphModel.Enums;
-using GenerativeDesign.Dynamo.Visualization;
 using GenerativeDesign.Dynamo.Visualization.ViewModels;
 using Xunit;
 

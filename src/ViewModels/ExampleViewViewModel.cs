@@ -1,8 +1,6 @@
-using Dynamo.Graph.Nodes;
 using Dynamo.ViewModels;
 using GenerativeDesign.Dynamo.GraphModel.Enums;
 using System.ComponentModel;
-using System.Windows;
 
 namespace GenerativeDesign.Dynamo.Visualization.ViewModels
 {
